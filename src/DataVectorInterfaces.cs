@@ -1,0 +1,10 @@
+using System;
+namespace DataVectorInterfaces
+{
+    /// <summary>
+    /// interface to a data vector, e.g. a decay curve, that a model fitting method computes against
+    /// </summary>
+    public interface IDataVector
+    {
+    }
+}
