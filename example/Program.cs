@@ -21,10 +21,11 @@ namespace ModelFunctionExample
                 string ModelDescription;
                 if (Method == null)
                     Console.WriteLine("{0}: no plug-in is installed for this FunctionType", FunctionType);
-                else if (Method.ReturnModelDescription(out ModelDescription))
-                    Console.WriteLine("{0}: {1}", FunctionType, ModelDescription);
                 else
-                    Console.WriteLine("{0}: {1}", FunctionType, Method.ReportError());
+                {
+                    Method.ReturnModelDescription(out ModelDescription);
+                    Console.WriteLine("{0}: {1}", FunctionType, ModelDescription);
+                }
             }
         }
     }
