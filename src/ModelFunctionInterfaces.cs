@@ -42,7 +42,7 @@ namespace ModelFunctionInterfaces
                     // gets whatever Clone returns, not the installed plugin object itself. If that
                     // clone does not implement IModelFunctionInterface, the second 'as' gives null
                     // and the method returns null as if nothing matched.
-                    I = (P as System.ICloneable).Clone() as ModelFunctionInterfaces.IModelFunctionInterface;
+                    I = (P as ICloneable).Clone() as IModelFunctionInterface;
                     // Later plugins with the same FunctionType are never looked at.
                     break;
                 }
@@ -394,7 +394,7 @@ namespace ModelFunctionInterfaces
         /// <summary>
         /// collection of result value types
         /// </summary>
-        List<System.Type> ValueType
+        List<Type> ValueType
         {
             get;
         }
@@ -432,7 +432,7 @@ namespace ModelFunctionInterfaces
         /// <summary>
         /// collection of results of same type
         /// </summary>
-        List<Object> ResultObjects
+        List<object> ResultObjects
         {
             get;
         }
