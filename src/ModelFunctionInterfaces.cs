@@ -325,8 +325,6 @@ namespace ModelFunctionInterfaces
         /// </summary>
         int NumberOfResults
         {
-            // Gives the length of the collection, as counted by whatever class implements this
-            // interface.
             get;
         }
 
